@@ -7,14 +7,14 @@ public class ajax_HoverTracking : System.Web.UI.Page, System.Web.SessionState.IR
         {
             get
             {
-                return ((System.Web.Profile.DefaultProfile)(Context.Profile));
+                return (System.Web.Profile.DefaultProfile)Context.Profile;
             }
         }
-        protected global::System.Web.HttpApplication ApplicationInstance
+        protected System.Web.HttpApplication ApplicationInstance
         {
             get
             {
-                return this.Context.ApplicationInstance;
+                return Context.ApplicationInstance;
             }
         }
         protected void Page_Load(object sender, System.EventArgs e)
