@@ -43,7 +43,7 @@ public class ajax_HoverTracking : System.Web.UI.Page, System.Web.SessionState.IR
                 {
                     visitid = Convert.ToInt32(Request.QueryString["visitid"]);
                 }
-                if (objid > 0 & pageid > 0 & visitid > 0)
+                if (objid > 0 && pageid > 0 && visitid > 0)
                 {
                     try
                     {
